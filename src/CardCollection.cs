@@ -1,0 +1,95 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CardCollection : MonoBehaviour
+{
+	public string clickedCardName_1;
+
+	int counter;
+
+	int countTruns;
+
+	bool flag;
+
+	void Start()
+	{
+
+		// The counter starts at 1, so every even count is the second card of a pair.
+		counter = 1;
+
+		countTruns = 0;
+
+		flag = true;
+
+		clickedCardName_1 = string.Empty;
+
+
+	}
+
+	void ClickOnCard()
+	{
+
+		GameObject.Find(GetName.clickedCardName).transform.GetComponent<BlinkAnimation>().enabled = true;
+
+		// flag is true only when no first card is held. The compare resets it, so the next click
+		// starts a new pair.
+		if(flag)
+		{
+			flag = false;
+			clickedCardName_1 = GetName.clickedCardName;
+			print("name " +clickedCardName_1);
+		}
+
+		if(counter%2==0)
+		{
+			print("counter + please  "+counter);
+			// Cards match when their first children show sprites with the same name.
+			if(GameObject.Find(GetName.clickedCardName).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name == GameObject.Find(clickedCardName_1).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name)
+			{
+				print(GameObject.Find(GetName.clickedCardName).name+"=="+GameObject.Find(clickedCardName_1).name);
+			    print("match0");
+				flag = true;
+
+			}
+			else
+			{
+				print("match Not fucling matched ");
+				StartCoroutine(waitaSec());
+				flag = true;
+			}
+		}
+
+
+			counter++;
+	}
+
+	IEnumerator waitaSec()
+	{
+		yield return new WaitForSeconds(1);
+		// Uses the frames and timing of whichever BlinkAnimation is found first.
+		// GetName.clickedCardName is read after the 1 s wait.
+		FindObjectOfType<BlinkAnimation>().repeatAnimation(clickedCardName_1);
+		FindObjectOfType<BlinkAnimation>().repeatAnimation(GetName.clickedCardName);
+
+		GameObject.Find(clickedCardName_1).transform.GetComponent<BlinkAnimation>().enabled = false;
+		GameObject.Find(GetName.clickedCardName).transform.GetComponent<BlinkAnimation>().enabled = false;
+	}
+
+	IEnumerator waitforEnableAndDisable()
+	{
+
+		// Assumes cards_collection has at least 12 children, each with a BoxCollider.
+		for(int i = 0; i < 12; i++)
+		{
+		GameObject.Find("cards_collection").transform.GetChild(i).GetComponent<BoxCollider>().enabled = false;
+		}
+		yield return new WaitForSeconds(5);
+		for(int j = 0; j < 12; j++)
+		{
+			GameObject.Find("cards_collection").transform.GetChild(j).GetComponent<BoxCollider>().enabled = true;
+		}
+	}
+
+
+}

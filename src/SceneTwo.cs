@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SceneTwo : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+    // Steps back one scene index while Escape is held, so scene 0 would give index -1.
+    if (Input.GetKey (KeyCode.Escape)) {
+      Application.LoadLevel (Application.loadedLevel - 1);
+    }
+	}
+
+}
