@@ -4,15 +4,6 @@ using System;
 using GoogleMobileAds.Api;
 using UnityEngine.Analytics;
 
-public enum BannerType
-{
-    BANNER,
-    IAB_BANNER,
-    LEADERBOARD,
-    MEDIUM_RECTANGLE,
-    SMART_BANNER
-}
-
 /// <summary>
 /// Persistent ad singleton. It loads banner, interstitial, cross-promo and rewarded ads, retries
 /// failed loads and sends each ad step as a Unity Analytics custom event.

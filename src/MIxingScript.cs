@@ -23,7 +23,7 @@ public class MIxingScript : MonoBehaviour
     }
     public void JugAnimatorStop()
     {
-        GameObject.Find("Jug").GetComponent<Animator>().enabled = false;
+        GameObject.Find("jug").GetComponent<Animator>().enabled = false;
     }
     public void Bowl()
     {

@@ -50,7 +50,7 @@ public class PizzaMiniGame : MonoBehaviour
     public void ScriptStop()
     {
 
-        Items[Items.Length].SetActive(false);
+        Items[Items.Length - 1].SetActive(false);
     }
     /// <summary>
     /// ShapeSelection 1 loads build index 5 and 2 loads 6. Any other value loads nothing but still
