@@ -13,6 +13,17 @@ public class KitchenTests : Scene
         }
     }
 
+    static GameObject[] Inactive(params string[] names)
+    {
+        GameObject[] objects = new GameObject[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            objects[i] = Obj(names[i]);
+            objects[i].SetActive(false);
+        }
+        return objects;
+    }
+
     // Presses an object where it stands and drags it to a point for one frame.
     static void DragTo(GameObject go, float x, float y)
     {
@@ -159,10 +170,8 @@ public class KitchenTests : Scene
         CuttingScript cutting = Add<CuttingScript>("Cutting");
         cutting.Shapees = new[] { Sprite("round"), Sprite("heart"), Sprite("pie") };
         cutting.Mouldss = new[] { Sprite("m0"), Sprite("m1"), Sprite("m2") };
-        cutting.MouldShapes = new[] { Obj("s0"), Obj("s1"), Obj("s2") };
-        cutting.Colliders = new[] { Obj("c0"), Obj("c1"), Obj("c2") };
-        foreach (GameObject go in cutting.MouldShapes) go.SetActive(false);
-        foreach (GameObject go in cutting.Colliders) go.SetActive(false);
+        cutting.MouldShapes = Inactive("s0", "s1", "s2");
+        cutting.Colliders = Inactive("c0", "c1", "c2");
         GameObject mould = Obj("Mould");
         SpriteRenderer mouldSprite = mould.AddComponent<SpriteRenderer>();
         Button(mould, cutting, "Cutt");
@@ -267,10 +276,8 @@ public class KitchenTests : Scene
         Ads();
         GameManager.Instance.ShapeSelection = 2;
         BakingScript baking = Add<BakingScript>("Baking");
-        baking.AFterBake = new[] { Obj("a0"), Obj("a1"), Obj("a2") };
-        baking.BreadChange = new[] { Obj("b0"), Obj("b1"), Obj("b2") };
-        foreach (GameObject go in baking.AFterBake) go.SetActive(false);
-        foreach (GameObject go in baking.BreadChange) go.SetActive(false);
+        baking.AFterBake = Inactive("a0", "a1", "a2");
+        baking.BreadChange = Inactive("b0", "b1", "b2");
         foreach (string name in new[] { "bread", "spoon", "BreadBake", "BreadBakeA", "BreedPie", "BreedPieA", "Bar" })
             Add<SpriteRenderer>(name);
         Obj("BarA");

@@ -150,7 +150,7 @@ public class MiniGameTests : Scene
         Assert.DoesNotContain(9, ids);
         Assert.DoesNotContain(15, ids);
         Assert.Contains(14, ids);
-        foreach (Transform balloon in new List<Transform>(Children(Find("parent"))))
+        foreach (Transform balloon in Children(Find("parent")))
             Assert.Contains(balloon.GetChild(2).GetComponent<tk2dSprite>().spriteId, ids);
     }
 
