@@ -125,6 +125,7 @@ public class BalloonGamePlay : MonoBehaviour
 	void pop()
 	{
 		print("PPOP");
+		ScoreCounter++;
 	}
 
 	void home()

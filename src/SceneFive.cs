@@ -112,6 +112,7 @@ public class SceneFive : MonoBehaviour {
   }
   void pop() {
     print ("PPOP");
+    ScoreCounter++;
 
   }
   void home() {

@@ -150,6 +150,7 @@ public class KitchenTests : Scene
         Engine.Step(2.1f);
         Engine.Release();
         Assert.Null(pin.GetComponent<Drag>());
+        Near(0, Find("finger").localScale.x);
         Engine.Step(1.1f);
         Near(8, pin.transform.position.x);
         Near(-1.57f, mould.transform.position.x);

@@ -23,6 +23,7 @@ public class MiniGameTests : Scene
         pizza.AddComponent<BoxCollider>();
         pizza.AddComponent<DragA>();
         catcher = Obj("Catch", 0, -3, pizza);
+        catcher.AddComponent<BoxCollider>();
         catcher.AddComponent<CollsionDed>();
         Add<AudioSource>("Click");
         foreach (string tag in new[] { "B1", "BB1", "AA1" })
@@ -61,6 +62,8 @@ public class MiniGameTests : Scene
             Assert.Equal("Score =" + score, game.YourScore.text);
         }
         Assert.Equal(20, GameManager.Instance.Score);
+        Engine.Collide(catcher, pizza.transform.GetChild(1).gameObject);
+        Assert.Equal(20, GameManager.Instance.Score);
         Engine.Step(2);
         Near(1, Find("complete").localScale.x);
         Assert.True(GameManager.Instance.Stopped);
@@ -86,7 +89,8 @@ public class MiniGameTests : Scene
         Assert.Equal(new[] { 1f, 1f, 1f }, new[] { b.color.a, bb.color.a, aa.color.a });
     }
 
-    // A balloon round of either class: its panels, texts and two balloon prefabs of three sprites.
+    // A balloon round of either class: its panels, texts and two balloon prefabs of three sprites,
+    // each a button that sends pop to the round.
     static dynamic Balloons<T>(string timeText) where T : MonoBehaviour
     {
         Obj("D_intro", 0, 8);
@@ -104,6 +108,7 @@ public class MiniGameTests : Scene
         }
         dynamic round = Add<T>("Round");
         round.Balloons = prefabs;
+        foreach (GameObject prefab in prefabs) Button(prefab, round, "pop");
         return round;
     }
 
@@ -120,8 +125,13 @@ public class MiniGameTests : Scene
         Near(-6, Find("Paused_Menu").position.x);
 
         Engine.Reset();
-        dynamic round = Balloons<T>(timeText);
-        round.ScoreCounter = 25;
+        Balloons<T>(timeText);
+        Engine.Step(5);
+        for (int i = 0; i < 25; i++)
+        {
+            Engine.Step(1);
+            Tap(Find("parent").GetChild(i).gameObject);
+        }
         Engine.Step(2);
         At(0, 0, Find("D_final"));
         Near(1, Find("D_final").GetChild(4).localScale.x);

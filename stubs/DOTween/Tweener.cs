@@ -33,7 +33,7 @@ namespace DG.Tweening
             this.target = target;
             this.duration = duration;
             this.begin = begin;
-            // A zero-length tween sets its end value at once; its callbacks still wait for the delay.
+            // A zero-length tween sets its end value at once, unless SetDelay takes it back.
             if (duration <= 0)
             {
                 set = begin();
@@ -42,7 +42,17 @@ namespace DG.Tweening
             DOTween.tweens.Add(this);
         }
 
-        public Tweener SetDelay(float delay) { this.delay = delay; return this; }
+        // A delayed zero-length tween puts back its start value and sets its end value after the delay.
+        public Tweener SetDelay(float delay)
+        {
+            this.delay = delay;
+            if (duration <= 0 && delay > 0 && set != null)
+            {
+                set(0);
+                set = null;
+            }
+            return this;
+        }
 
         public Tweener SetEase(Ease ease) { this.ease = ease; return this; }
 
@@ -64,7 +74,7 @@ namespace DG.Tweening
                 if (onStart != null) onStart();
             }
             bool done = elapsed - delay >= duration - 1e-4f;
-            if (duration > 0) set(Evaluate(done ? 1 : (elapsed - delay) / duration));
+            if (duration > 0 || delay > 0) set(Evaluate(done ? 1 : (elapsed - delay) / duration));
             if (!done) return false;
             if (onComplete != null) onComplete();
             return true;
