@@ -100,19 +100,22 @@ public class BakingScript : MonoBehaviour
 
 	void Update()
 	{
-		// Held Escape fires every frame. It returns to the scene matching the shape, 5 or 6.
-		if(Input.GetKey(KeyCode.Escape))
+		// Escape returns to the scene matching the shape, 5 or 6. Any other shape goes to index 1,
+		// as back does in the other scenes.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Destroy(GameObject.Find("bread"));
 			if (GameManager.Instance.ShapeSelection == 1)
 			{
 				Application.LoadLevel(5);
 			}
-			
-
-			if (GameManager.Instance.ShapeSelection == 2)
+			else if (GameManager.Instance.ShapeSelection == 2)
 			{
 				Application.LoadLevel(6);
+			}
+			else
+			{
+				Application.LoadLevel(1);
 			}
 		}
 	}

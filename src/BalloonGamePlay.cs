@@ -39,7 +39,7 @@ public class BalloonGamePlay : MonoBehaviour
 
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(1);
 
@@ -50,8 +50,7 @@ public class BalloonGamePlay : MonoBehaviour
 
 
 
-		// CancelInvoke stops spawning, so the counter stays at 0 and this block runs again every
-		// frame.
+		// CancelInvoke stops spawning and the counter is moved past 0, so this block runs once.
 		if(TimeCounter == 0)
 		{
 			if(ScoreCounter<25)
@@ -62,6 +61,7 @@ public class BalloonGamePlay : MonoBehaviour
 				GameObject.Find ("Paused_Menu").transform.DOMoveX(-6, 0.5f);
 			}
 		CancelInvoke();
+		TimeCounter = -1;
 
 		}
 

@@ -66,14 +66,15 @@ public class CardCollection : MonoBehaviour
 
 	IEnumerator waitaSec()
 	{
+		// The pair is kept before the wait, as a card tapped meanwhile changes both names.
+		string first = clickedCardName_1, second = GetName.clickedCardName;
 		yield return new WaitForSeconds(1);
 		// Uses the frames and timing of whichever BlinkAnimation is found first.
-		// GetName.clickedCardName is read after the 1 s wait.
-		FindObjectOfType<BlinkAnimation>().repeatAnimation(clickedCardName_1);
-		FindObjectOfType<BlinkAnimation>().repeatAnimation(GetName.clickedCardName);
+		FindObjectOfType<BlinkAnimation>().repeatAnimation(first);
+		FindObjectOfType<BlinkAnimation>().repeatAnimation(second);
 
-		GameObject.Find(clickedCardName_1).transform.GetComponent<BlinkAnimation>().enabled = false;
-		GameObject.Find(GetName.clickedCardName).transform.GetComponent<BlinkAnimation>().enabled = false;
+		GameObject.Find(first).transform.GetComponent<BlinkAnimation>().enabled = false;
+		GameObject.Find(second).transform.GetComponent<BlinkAnimation>().enabled = false;
 	}
 
 	IEnumerator waitforEnableAndDisable()

@@ -85,7 +85,7 @@ public class CuttingScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-     if(Input.GetKey(KeyCode.Escape))
+     if(Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(1);
         }

@@ -528,7 +528,9 @@ public class DMAD : MonoBehaviour
         if (interRetry < 10)
         {
             interRetry++;
-            RetryInterstitial();
+            // The ad that failed is requested again, whichever was last shown.
+            if (sender == interstitial) RequestInterstitial();
+            if (sender == interstitialDirect) RequestCrossPromo();
         }
     }
 

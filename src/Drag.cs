@@ -73,13 +73,15 @@ public class Drag : MonoBehaviour
                     transform.position = curPosition;
             }
       // For each bowl, entering the Bowl bounds removes this Drag and the Animator, so later drag
-      // frames do nothing and the drop happens only once.
+      // frames do nothing and the drop happens only once. OnMouseUp then never runs, so the
+      // cursor is shown again here.
       if (gameObject.transform.name == "jug") {
         if (curPosition.x > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.x) {
           if (curPosition.x < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.x) {
             if (curPosition.y > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 GameObject.Find("jug").transform.DOMove(new Vector2(-0.3f,0.43f),0.5f);
                 GameObject.Find("jug").transform.DORotate(new Vector3(0,0,90),0.5f).OnComplete(Jugcomp);
@@ -96,6 +98,7 @@ public class Drag : MonoBehaviour
             if (curPosition.y > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 GameObject.Find("FlourBowl").transform.DOMove(new Vector2(-0.3f,0.43f),0.5f);
                 GameObject.Find("FlourBowl").transform.DORotate(new Vector3(0,0,90),0.5f).OnComplete(FlourComp);
@@ -110,6 +113,7 @@ public class Drag : MonoBehaviour
             if (curPosition.y > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 GameObject.Find("SaltBowl").transform.DOMove(new Vector2(-0.3f,0.43f),0.5f);
                 GameObject.Find("SaltBowl").transform.DORotate(new Vector3(0,0,90),0.5f).OnComplete(SaltComp);
@@ -124,6 +128,7 @@ public class Drag : MonoBehaviour
             if (curPosition.y > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 GameObject.Find("YeastBowl").transform.DOMove(new Vector2(-0.3f,0.43f),0.5f);
                 GameObject.Find("YeastBowl").transform.DORotate(new Vector3(0,0,90),0.5f).OnComplete(YeastComp);
@@ -138,6 +143,7 @@ public class Drag : MonoBehaviour
             if (curPosition.y > GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("Bowl").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 // Oil goes to a different x than the other bowls, -0.96 instead of -0.3.
                 GameObject.Find("OilBowl").transform.DOMove(new Vector2(-.96f,0.43f),0.5f);
@@ -155,6 +161,7 @@ public class Drag : MonoBehaviour
             if (curPosition.y > GameObject.Find("bread").transform.GetComponent<Renderer>().bounds.min.y) {
               if (curPosition.y < GameObject.Find("bread").transform.GetComponent<Renderer>().bounds.max.y) {
                 Destroy (gameObject.GetComponent<Drag> ());
+                Cursor.visible = true;
                 Destroy (gameObject.GetComponent<Animator>());
                 GameObject.Find("finger").transform.DOScale(new Vector2(0,0),0);
                 GameObject.Find("Mould").transform.DOMove(new Vector2(0,-2.18f),0.5f).OnComplete(MouldComp);
@@ -178,6 +185,7 @@ public class Drag : MonoBehaviour
     /// </summary>
     void RollingPin() {
       Destroy (GameObject.Find ("Rolling").GetComponent<Drag> ());
+      Cursor.visible = true;
 
       GameObject.Find ("MouldSound").GetComponent<AudioSource> ().Stop ();
       GameObject.Find("par6").GetComponent<AudioSource>().Play();

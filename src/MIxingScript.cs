@@ -41,9 +41,9 @@ public class MIxingScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every frame Escape is held, and each such frame loads the previous
-        // build index.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame Escape goes down, so a press goes back one build
+        // index.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
            

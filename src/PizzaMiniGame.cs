@@ -99,7 +99,7 @@ public class PizzaMiniGame : MonoBehaviour
             Destroy(GameObject.Find("Pizza").GetComponent<DragA>());
             Destroy(GameObject.Find("Contain"));
         }
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(1);
 

@@ -49,14 +49,12 @@ public class SceneFive : MonoBehaviour {
   }	
 	// Update is called once per frame
 	void Update () {
-    // GetKey is true on every frame the key is held, so the load may be requested more than once
-    // before the scene changes.
-    if (Input.GetKey (KeyCode.Escape)) {
+    // GetKeyDown is true only on the frame the key goes down, so the load is requested once.
+    if (Input.GetKeyDown (KeyCode.Escape)) {
       Application.LoadLevel (1);
     }
     GameObject.Find("score").transform.GetComponent<tk2dTextMesh>().text = ScoreCounter+"/25";
-    // Runs on every frame while the counter stays at zero, so the losing panel tweens are started
-    // again each frame.
+    // Runs once: the counter is moved past zero, so the losing panel tweens start only once.
     if (TimeCounter == 0) {
      
       if (ScoreCounter < 25) {
@@ -68,6 +66,7 @@ public class SceneFive : MonoBehaviour {
      
      
       CancelInvoke ();
+      TimeCounter = -1;
     }
     // Checked apart from the timeout, so a score of 25 or more shows the final panel without
     // hiding its child 4, which the losing branch hides.

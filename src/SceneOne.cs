@@ -10,7 +10,7 @@ public class SceneOne : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
     // Steps back one scene index while Escape is held, so scene 0 would give index -1.
-    if (Input.GetKey (KeyCode.Escape)) {
+    if (Input.GetKeyDown (KeyCode.Escape)) {
       Application.LoadLevel (Application.loadedLevel - 1);
     }
 	}

@@ -126,7 +126,7 @@ public class ToppingScript : MonoBehaviour
     }
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Destroy(GameObject.Find("bread"));
             Application.LoadLevel(1);

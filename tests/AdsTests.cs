@@ -90,6 +90,20 @@ public class AdsTests : Scene
     }
 
     [Fact]
+    public void AFailedInterstitialLoadIsRetried()
+    {
+        AdUnit.NoFill = true;
+        DMAD ads = Ads();
+        Engine.Step(Frame);
+        AdUnit.NoFill = false;
+        Engine.Step(Frame);
+
+        ads.ShowInterstitial("3");
+        Engine.Step(0.4f);
+        Assert.Equal(1, Count("AdShown"));
+    }
+
+    [Fact]
     public void WithNoFillTheRewardedVideoIsRetriedTenTimes()
     {
         AdUnit.NoFill = true;

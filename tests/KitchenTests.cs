@@ -121,6 +121,28 @@ public class KitchenTests : Scene
     }
 
     [Fact]
+    public void EscapeHeldGoesBackOneScene()
+    {
+        // Escape went down in the scene after the mixer's and is still held when the mixer starts.
+        Engine.Hold(KeyCode.Escape);
+        Engine.Step(Frame);
+        Application.LoadLevel(3);
+        Add<MixingAMIxer>("Mixer");
+        Engine.Step(Frame);
+        Assert.Equal(3, Application.loadedLevel);
+
+        Engine.LetGo(KeyCode.Escape);
+        Engine.Step(Frame);
+        Engine.Hold(KeyCode.Escape);
+        Engine.Step(Frame);
+        Assert.Equal(2, Application.loadedLevel);
+        Add<MIxingScript>("Mixing");
+        Add<AudioSource>("BGS");
+        Engine.Step(Frame);
+        Assert.Equal(2, Application.loadedLevel);
+    }
+
+    [Fact]
     public void RollingThePinThenPressingTheMould()
     {
         GameObject bread = Obj("bread", 0.5f, -2);
@@ -297,5 +319,21 @@ public class KitchenTests : Scene
 
         Tap(next);
         Assert.Equal(8, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void EscapeLeavesBakingWhateverTheShape()
+    {
+        GameManager.Instance.ShapeSelection = 0;
+        BakingScript baking = Add<BakingScript>("Baking");
+        baking.AFterBake = Inactive("a0");
+        baking.BreadChange = Inactive("b0");
+        Add<SpriteRenderer>("bread");
+        Add<SpriteRenderer>("spoon");
+        Engine.Step(Frame);
+
+        Engine.Hold(KeyCode.Escape);
+        Engine.Step(Frame);
+        Assert.Equal(1, Application.loadedLevel);
     }
 }

@@ -198,12 +198,14 @@ public class MiniGameTests : Scene
         GameObject[] cards = { Card("c1", "apple", frames), Card("c2", "pear", frames), Card("c3", "plum", frames), Card("c4", "plum", frames) };
         Engine.Step(Frame);
 
+        // The second pair is tapped while the first still waits to turn back.
         for (int i = 0; i < 4; i++)
         {
             Tap(cards[i]);
             Assert.True(cards[i].GetComponent<BlinkAnimation>().enabled);
-            if (i % 2 == 1) Engine.Step(8.1f);
+            if (i == 1) Engine.Step(0.5f);
         }
+        Engine.Step(8.1f);
         for (int i = 0; i < 4; i++)
         {
             Assert.Equal(i < 2 ? "frame0" : "back", cards[i].GetComponent<SpriteRenderer>().sprite.name);

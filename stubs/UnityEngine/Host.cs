@@ -13,11 +13,14 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static bool buttonDown;
 
         public static Vector3 mousePosition { get; internal set; }
 
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
     }
