@@ -9,7 +9,7 @@ public class SceneThree : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-    // Steps back one scene index while Escape is held, so scene 0 would give index -1.
+    // Steps back one scene index when Escape goes down, so scene 0 would give index -1.
     if (Input.GetKeyDown (KeyCode.Escape)) {
       Application.LoadLevel (Application.loadedLevel - 1);
     }
