@@ -15,7 +15,7 @@ public class CollsionDed : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        Debug.Log(string.Empty + collision.transform.tag);
+        Debug.Log(collision.transform.tag);
         // Re-parenting to "Pizza" makes the topping move with the pizza from now on. It also keeps
         // the topping in the scene after it stops being a free physics body.
         collision.transform.parent = GameObject.Find("Pizza").transform;

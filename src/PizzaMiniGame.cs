@@ -37,7 +37,7 @@ public class PizzaMiniGame : MonoBehaviour
                 // Integer Random.Range excludes the max, so indices 0 to 5 are drawn and Items
                 // needs at least six entries.
                 if (!GameManager.Instance.Stopped)
-            GameObject.Instantiate(Items[Random.Range(0, 6)] as GameObject).transform.parent =GameObject.Find("Contain").transform;
+            GameObject.Instantiate(Items[Random.Range(0, 6)]).transform.parent =GameObject.Find("Contain").transform;
         }
         
 
