@@ -10,7 +10,7 @@ public class CardCollection : MonoBehaviour
 
 	int countTruns;
 
-	bool flag;
+	bool nextIsFirstCard;
 
 	void Start()
 	{
@@ -20,7 +20,7 @@ public class CardCollection : MonoBehaviour
 
 		countTruns = 0;
 
-		flag = true;
+		nextIsFirstCard = true;
 
 		clickedCardName_1 = string.Empty;
 
@@ -32,11 +32,11 @@ public class CardCollection : MonoBehaviour
 
 		GameObject.Find(GetName.clickedCardName).transform.GetComponent<BlinkAnimation>().enabled = true;
 
-		// flag is true only when no first card is held. The compare resets it, so the next click
-		// starts a new pair.
-		if(flag)
+		// nextIsFirstCard is true only when no first card is held. The compare resets it, so the next
+		// click starts a new pair.
+		if(nextIsFirstCard)
 		{
-			flag = false;
+			nextIsFirstCard = false;
 			clickedCardName_1 = GetName.clickedCardName;
 			print("name " +clickedCardName_1);
 		}
@@ -49,14 +49,14 @@ public class CardCollection : MonoBehaviour
 			{
 				print(GameObject.Find(GetName.clickedCardName).name+"=="+GameObject.Find(clickedCardName_1).name);
 			    print("match0");
-				flag = true;
+				nextIsFirstCard = true;
 
 			}
 			else
 			{
 				print("match Not fucling matched ");
 				StartCoroutine(waitaSec());
-				flag = true;
+				nextIsFirstCard = true;
 			}
 		}
 

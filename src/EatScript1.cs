@@ -16,21 +16,21 @@ public class EatScript1 : MonoBehaviour
     void Start()
     {
         firsttime = false;
-        // A is the shared sorting order counter: starting at 8, the first placed item gets order 9
+        // sortingOrder is the shared counter: starting at 8, the first placed item gets order 9
         // and each later one goes one higher.
-        A = 8;
-        AA = false;
-        BB = false;
-        CC = false;
+        sortingOrder = 8;
+        vegetablePlaced = false;
+        mixPlaced = false;
+        herbsPlaced = false;
     }
 
-    int A;
+    int sortingOrder;
     int B;
     int C;
 
-    private bool AA;
-    private bool BB;
-    private bool CC;
+    private bool vegetablePlaced;
+    private bool mixPlaced;
+    private bool herbsPlaced;
     private bool firsttime;
 
     void OnMouseDown()
@@ -48,18 +48,18 @@ public class EatScript1 : MonoBehaviour
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 var Vegee = (GameObject)Instantiate(Ingri1[GameManager.Instance.Vegetables], new Vector3(offset.x, offset.y, 0), Quaternion.identity);
                 Vegee.transform.parent = GameObject.Find("Container").transform;
-                // Raising A before each placement makes later items draw over earlier ones; the
-                // finger hint takes the same order.
-                A++;
-                Vegee.GetComponent<SpriteRenderer>().sortingOrder = A;
+                // Raising sortingOrder before each placement makes later items draw over earlier
+                // ones; the finger hint takes the same order.
+                sortingOrder++;
+                Vegee.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
                 // A zero-duration scale tween hides the finger at once; ToppingScript scales it
                 // back to 1 when a new item is picked.
                 GameObject.Find("finger").transform.DOScale(new Vector2(0.0f, 0.0f), 0.0f);
-                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = A;
-                AA = true;
+                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
+                vegetablePlaced = true;
                 // The next button slides in only once every kind has been placed at least once;
-                // AA, BB and CC are reset only in Start.
-                if (AA && BB && CC)
+                // vegetablePlaced, mixPlaced and herbsPlaced are reset only in Start.
+                if (vegetablePlaced && mixPlaced && herbsPlaced)
                 {
                     GameObject.Find("NextBtn").transform.DOMoveX(2.7f, 1.0f);
                 }
@@ -77,13 +77,13 @@ public class EatScript1 : MonoBehaviour
                 var Vegee = (GameObject)Instantiate(MixVegesss[GameManager.Instance.MixVeg], new Vector3(offset.x, offset.y, 0), Quaternion.identity);
                 Vegee.transform.parent = GameObject.Find("Container").transform;
 
-                A++;
-                Vegee.GetComponent<SpriteRenderer>().sortingOrder = A;
+                sortingOrder++;
+                Vegee.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
                 GameObject.Find("finger").transform.DOScale(new Vector2(0.0f, 0.0f), 0.0f);
-                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = A;
+                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
 
-                BB = true;
-                if (AA && BB && CC)
+                mixPlaced = true;
+                if (vegetablePlaced && mixPlaced && herbsPlaced)
                 {
                     GameObject.Find("NextBtn").transform.DOMoveX(2.7f, 1.0f);
                 }
@@ -98,12 +98,12 @@ public class EatScript1 : MonoBehaviour
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 var Heebs = (GameObject)Instantiate(Herbels[GameManager.Instance.HerbsVeg], new Vector3(offset.x, offset.y, 0), Quaternion.identity);
                 Heebs.transform.parent = GameObject.Find("Container").transform;
-                A++;
-                Heebs.GetComponent<SpriteRenderer>().sortingOrder = A;
+                sortingOrder++;
+                Heebs.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
                 GameObject.Find("finger").transform.DOScale(new Vector2(0.0f, 0.0f), 0.0f);
-                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = A;
-                CC = true;
-                if (AA && BB && CC)
+                GameObject.Find("finger").GetComponent<SpriteRenderer>().sortingOrder = sortingOrder;
+                herbsPlaced = true;
+                if (vegetablePlaced && mixPlaced && herbsPlaced)
                 {
                     GameObject.Find("NextBtn").transform.DOMoveX(2.7f, 1.0f);
                 }

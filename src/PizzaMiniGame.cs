@@ -11,7 +11,7 @@ public class PizzaMiniGame : MonoBehaviour
     void Start()
     {
         StartCoroutine(ObjectsFall());
-        starting = false;
+        finished = false;
         GameManager.Instance.Stopped = false;
 
 
@@ -22,7 +22,7 @@ public class PizzaMiniGame : MonoBehaviour
         GameManager.Instance.Score = 0;
 
     }
-    bool starting;
+    bool finished;
 	/// <summary>
 	/// Spawns an item every 0.5 s under Contain unless Stopped is set. While stopped, the loop
 	/// keeps waiting but spawns nothing.
@@ -82,15 +82,15 @@ public class PizzaMiniGame : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // From score 20 on, this block runs every frame. starting lets the particle and sound play
+        // From score 20 on, this block runs every frame. finished lets the particle and sound play
         // only once.
         if (GameManager.Instance.Score >= 20)
         {
-            if (!starting)
+            if (!finished)
             {
                 GameObject.Find("TPFINAL").GetComponent<ParticleSystem>().Play();
                 GameObject.Find("TPFINAL").GetComponent<AudioSource>().Play();
-                starting = true;
+                finished = true;
             }
             GameObject.Find("complete").transform.DOScale(new Vector2(1, 1), 1);
             GameObject.Find("Reply").transform.DOScale(new Vector2(1, 1), 1);

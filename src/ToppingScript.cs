@@ -25,7 +25,7 @@ public class ToppingScript : MonoBehaviour
     /// Waits 0.5 s, then lerps both scroll axes from start to end over duration seconds; with
     /// duration 2 at 60 fps that is about 120 frames, and Lerp clamps the final overshoot of t0.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
 
         yield return new WaitForSeconds(0.5f);
@@ -34,8 +34,8 @@ public class ToppingScript : MonoBehaviour
         while (t0 < 1)
         {
             t0 += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
             yield return null;
         }
     }
