@@ -80,26 +80,26 @@ public class BalloonGamePlay : MonoBehaviour
 		int i1 = 0;
 			int j = 0;
 
-		// Integer Random.Range excludes the max: i1 is 0..1, j is 0..3, i is 0..15.
+		// Integer Random.Range excludes the max: i1 is 0..1, j is 0..3, BalloonSpriteId is 0..15.
 		i1 = Random.Range(0, 2);
 		j = Random.Range(0, 4);
-		GameManager.Instance.i = Random.Range(0, 16);
+		GameManager.Instance.BalloonSpriteId = Random.Range(0, 16);
 
 		// Sprite ids 4, 9 and 15 are never shown. For example, 9 becomes 8 and 15 becomes 14.
-		if (GameManager.Instance.i == 4 || GameManager.Instance.i == 9 || GameManager.Instance.i == 15 || GameManager.Instance.i == 16)
+		if (GameManager.Instance.BalloonSpriteId == 4 || GameManager.Instance.BalloonSpriteId == 9 || GameManager.Instance.BalloonSpriteId == 15 || GameManager.Instance.BalloonSpriteId == 16)
 		{
 			
-			if (GameManager.Instance.i == 15)
+			if (GameManager.Instance.BalloonSpriteId == 15)
 			{
-				GameManager.Instance.i = 14;
+				GameManager.Instance.BalloonSpriteId = 14;
 			}
-			else if (GameManager.Instance.i == 16)
+			else if (GameManager.Instance.BalloonSpriteId == 16)
 			{
-				GameManager.Instance.i = 17;
+				GameManager.Instance.BalloonSpriteId = 17;
 			}
 			else
 			{
-				GameManager.Instance.i--;
+				GameManager.Instance.BalloonSpriteId--;
 			}
 			
 		}
@@ -109,7 +109,7 @@ public class BalloonGamePlay : MonoBehaviour
 
 		if(i1 == 0)
 		{
-			g.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.i;
+			g.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.BalloonSpriteId;
 		}
 		// The same j picks the body and top sprites, so the two name arrays must stay in matching
 		// colour order.

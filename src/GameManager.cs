@@ -8,7 +8,7 @@ public class GameManager : MonoBehaviour
     private static GameManager instance;
 
     public int ShapeSelection;
-    public int i;
+    public int BalloonSpriteId;
     public int Score;
     public int Raycast;
     public int CountRay;

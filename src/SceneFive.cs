@@ -83,21 +83,21 @@ public class SceneFive : MonoBehaviour {
     int j = Random.Range (0, 4);
     // The int range gives 0 to 15, so the branch for 16 never runs; 4 and 9 become 3 and 8, and 15
     // becomes 14.
-    GameManager.Instance.i = Random.Range(0, 16);
-    if (GameManager.Instance.i == 4 || GameManager.Instance.i == 9 || GameManager.Instance.i == 15 || GameManager.Instance.i == 16) {
+    GameManager.Instance.BalloonSpriteId = Random.Range(0, 16);
+    if (GameManager.Instance.BalloonSpriteId == 4 || GameManager.Instance.BalloonSpriteId == 9 || GameManager.Instance.BalloonSpriteId == 15 || GameManager.Instance.BalloonSpriteId == 16) {
      
-      if (GameManager.Instance.i == 15) {
-        GameManager.Instance.i = 14;
-      } else if(GameManager.Instance.i == 16) {
-        GameManager.Instance.i = 17;
+      if (GameManager.Instance.BalloonSpriteId == 15) {
+        GameManager.Instance.BalloonSpriteId = 14;
+      } else if(GameManager.Instance.BalloonSpriteId == 16) {
+        GameManager.Instance.BalloonSpriteId = 17;
       } else {
-        GameManager.Instance.i--;
+        GameManager.Instance.BalloonSpriteId--;
       }
     }
     GameObject go = Instantiate (Balloons [i], new Vector2(Random.Range(-4,4),-5), Quaternion.identity) as GameObject;
     // Only the prefab at index 0 gets its child 2 sprite set from the remapped id.
     if (i == 0) {
-      go.transform.GetChild (2).GetComponent<tk2dSprite> ().spriteId = GameManager.Instance.i;
+      go.transform.GetChild (2).GetComponent<tk2dSprite> ().spriteId = GameManager.Instance.BalloonSpriteId;
 
     }
     go.transform.GetChild (1).GetComponent<tk2dSprite> ().SetSprite (balloonName[j]);

@@ -154,7 +154,7 @@ public class MiniGameTests : Scene
         for (int i = 0; i < 60; i++)
         {
             Engine.Step(1);
-            ids.Add(GameManager.Instance.i);
+            ids.Add(GameManager.Instance.BalloonSpriteId);
         }
         Assert.DoesNotContain(4, ids);
         Assert.DoesNotContain(9, ids);
