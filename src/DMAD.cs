@@ -528,7 +528,7 @@ public class DMAD : MonoBehaviour
         if (interRetry < 10)
         {
             interRetry++;
-            // The ad that failed is requested again, whichever was last shown.
+            // The ad that failed is requested again, not the one last shown as on opening.
             if (sender == interstitial) RequestInterstitial();
             if (sender == interstitialDirect) RequestCrossPromo();
         }
